@@ -27,7 +27,7 @@ public sealed class MTTripUpdate
     /// Set only when the feed trip carries a modified-trip descriptor. Merge takes it from the
     /// modified member of a group.
     /// </summary>
-    public ModifiedTrip? ModifiedTrip { get; set; }
+    public ModifiedTripReference? ModifiedTrip { get; set; }
 
     public MTTripUpdate()
     {

@@ -150,6 +150,14 @@ namespace Prireto.Integration.GTFS.Filters
                 }
             }
 
+            foreach (Shape shape in feed.Shapes)
+            {
+                if (keptShapeIds.Contains(shape.Id))
+                {
+                    filteredFeed.Shapes.Add(shape);
+                }
+            }
+
             return filteredFeed;
         }
     }

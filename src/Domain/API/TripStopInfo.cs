@@ -1,5 +1,5 @@
 using Prireto.Common.DataAccess.Domain;
-using Prireto.Common.DataAccess.Interfaces;
+using Prireto.Integration.GTFS.Interfaces;
 
 namespace Prireto.Integration.GTFS.Domain.API;
 

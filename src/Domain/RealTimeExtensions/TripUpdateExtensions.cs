@@ -50,7 +50,7 @@ public static class TripUpdateExtensions
             if (trip.ModifiedTrip is { } modifiedTrip)
             {
                 result.TripId = modifiedTrip.AffectedTripId;
-                result.ModifiedTrip = new ModifiedTrip
+                result.ModifiedTrip = new ModifiedTripReference
                 {
                     ModificationsId = modifiedTrip.ModificationsId,
                     AffectedTripId = modifiedTrip.AffectedTripId,

@@ -1,0 +1,6 @@
+namespace Prireto.Integration.GTFS.Domain.Enumerations;
+
+public enum StopMonitoringFilterMode
+{
+    None
+}

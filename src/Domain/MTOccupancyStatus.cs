@@ -1,0 +1,14 @@
+namespace Prireto.Integration.GTFS.Domain;
+
+public enum MTOccupancyStatus
+{
+    Empty = 0,
+    ManySeatsAvailable = 1,
+    FewSeatsAvailable = 2,
+    StandingRoomOnly = 3,
+    CrushedStandingRoomOnly = 4,
+    Full = 5,
+    NotAcceptingPassengers = 6,
+    NoDataAvailable = 7,
+    NotBoardable = 8
+}

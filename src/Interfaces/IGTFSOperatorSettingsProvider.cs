@@ -1,0 +1,8 @@
+using Prireto.Integration.GTFS.Domain;
+
+namespace Prireto.Integration.GTFS.Interfaces;
+
+public interface IGTFSOperatorSettingsProvider
+{
+    GTFSOperatorSettings Get();
+}
