@@ -117,6 +117,7 @@ public class GTFSServices : IGTFSServices
                 _logger.LogWarning("Validation issue in feed : {issue}", issue)
             );
 
+            await feedStream.DisposeAsync();
             return Response<Stream>.Error($"GTFS static feed is invalid", nameof(OpenStaticFeedAsync));
         }
         catch (OperationCanceledException)
@@ -150,8 +151,8 @@ public class GTFSServices : IGTFSServices
 
         try
         {
-            // The stream is only validated and never returned, so nothing here closes it.
-            var feedStream = await OpenStaticFeedStreamAsync(source, useLocalFeed, cancellationToken);
+            // The stream is only validated and never returned, so it is disposed here.
+            await using var feedStream = await OpenStaticFeedStreamAsync(source, useLocalFeed, cancellationToken);
             var validationResult = await CsvParser.ValidateArchiveAsync(feedStream);
             return Response<CsvValidationResult>.Success(validationResult, "", nameof(ValidateFeedAsync));
         }
@@ -194,7 +195,7 @@ public class GTFSServices : IGTFSServices
             var loadTime = Stopwatch.StartNew();
             _logger.LogDebug("Download from [{url}] starts", url);
 
-            var request = new HttpRequestMessage(HttpMethod.Get, url);
+            using var request = new HttpRequestMessage(HttpMethod.Get, url);
             if (useAuthorization)
             {
                 // With basic auth the header is built from Username and Password. Otherwise apiKey
@@ -207,7 +208,7 @@ public class GTFSServices : IGTFSServices
 
             // ResponseHeadersRead makes SendAsync return once headers arrive. The body is read
             // afterwards, so the cancellation token also covers the read and parse.
-            var response = await _httpClient.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+            using var response = await _httpClient.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
             if (response.IsSuccessStatusCode)
             {
                 loadTime.Stop();
@@ -272,16 +273,25 @@ public class GTFSServices : IGTFSServices
 
         // The write handle is closed at the end of this block, before the file is reopened for
         // reading below. Without that, the reopen with FileShare.Read could not get at the file.
-        await using (var file = new FileStream(tempPath, FileMode.Create, FileAccess.Write, FileShare.None, 1024 * 1024, useAsync: true))
+        try
         {
-            using var response = await _httpClient.GetAsync(source!, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
-            // A non-success status throws HttpRequestException here, which callers turn into an
-            // error response. The temporary file stays on disk in that case, since DeleteOnClose
-            // is only set on the read stream.
-            response.EnsureSuccessStatusCode();
+            await using (var file = new FileStream(tempPath, FileMode.Create, FileAccess.Write, FileShare.None, 1024 * 1024, useAsync: true))
+            {
+                using var response = await _httpClient.GetAsync(source!, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+                // A non-success status throws HttpRequestException here, which callers turn into an
+                // error response.
+                response.EnsureSuccessStatusCode();
 
-            await using var download = await response.Content.ReadAsStreamAsync(cancellationToken);
-            await download.CopyToAsync(file, cancellationToken);
+                await using var download = await response.Content.ReadAsStreamAsync(cancellationToken);
+                await download.CopyToAsync(file, cancellationToken);
+            }
+        }
+        catch
+        {
+            // DeleteOnClose is only set on the read stream, so a failed download removes its
+            // temporary file here.
+            File.Delete(tempPath);
+            throw;
         }
 
         // DeleteOnClose removes the temporary file when the caller disposes this stream, so

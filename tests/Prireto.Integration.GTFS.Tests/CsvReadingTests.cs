@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO.Compression;
 using System.Text;
 using Prireto.Integration.GTFS.Attributes;
@@ -45,13 +46,16 @@ public class CsvReadingTests
     [Fact]
     public async Task TablesOfAFeedAreReadIntoAGTFSFeed()
     {
+        CultureInfo.CurrentCulture = new CultureInfo("nl-NL");
         var feed = await GtfsZip.LoadAsync(GtfsZip.Write());
+        var reordered = await GtfsZip.LoadAsync(GtfsZip.Write(new() { ["stops.txt"] = "stop_lon,stop_lat,stop_id\n4.5,51.5,S9\n" }));
 
         Assert.Equal(new[] { "A1", "A2" }, feed.Agencies.Select(a => a.Id));
         Assert.Equal(("R2", "A2"), (feed.Routes[1].Id, feed.Routes[1].AgencyId));
         Assert.Equal(("T1", "R1", "WK", "SH1"), (feed.Trips[0].Id, feed.Trips[0].RouteId, feed.Trips[0].ServiceId, feed.Trips[0].ShapeId));
         Assert.Equal("", feed.Trips[1].ShapeId);
         Assert.Equal(("S2", 52.0, 4.01), (feed.Stops[1].Id, feed.Stops[1].Latitude, feed.Stops[1].Longitude));
+        Assert.Equal(("S9", 51.5, 4.5), (reordered.Stops[0].Id, reordered.Stops[0].Latitude, reordered.Stops[0].Longitude));
         Assert.Equal(("T1", "S3", 3), (feed.StopTimes[1].TripId, feed.StopTimes[1].StopId, feed.StopTimes[1].StopSequence));
         Assert.Equal(("SH1", 52.0, 4.02, 5), (feed.Shapes[0].Id, feed.Shapes[0].Latitude, feed.Shapes[0].Longitude, feed.Shapes[0].Sequence));
         Assert.Equal(2, feed.Calendars.Count);

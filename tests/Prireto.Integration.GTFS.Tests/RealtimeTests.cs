@@ -193,7 +193,7 @@ public class RealtimeTests : SharedSettingsTest
         Assert.Equal("S1", entities[2].StopId);
         Assert.Equal(("T1", "R1", 1, new TimeOnly(8, 0), new DateOnly(2026, 12, 14)),
             (entities[3].TripId, entities[3].TripRouteId, entities[3].TripDirectionId, entities[3].TripStartTime, entities[3].TripStartDate));
-        Assert.Equal(("T2", null, null), (entities[4].TripId, entities[4].TripDirectionId, entities[4].TripStartTime));
+        Assert.Equal(("T2", null, null, null, null), (entities[4].TripId, entities[4].TripRouteId, entities[4].TripDirectionId, entities[4].TripStartTime, entities[4].TripStartDate));
     }
 
     [Fact]

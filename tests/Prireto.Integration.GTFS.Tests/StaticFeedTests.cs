@@ -61,6 +61,8 @@ public class StaticFeedTests : SharedSettingsTest
 
         Assert.True(response.IsSuccess, response.Message);
         Assert.True(response.Value!.IsValid, string.Join("; ", response.Value.Issues));
+        // The validated file is closed again, so it can be opened exclusively.
+        new FileStream(Operator.LocalStaticFeedPath, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
     }
 }
 

@@ -31,15 +31,15 @@ public static class EntitySelectorExtensions
         if (thisItem.Trip is null)
             return result;
 
-        result.TripId = thisItem.Trip.TripId;
+        result.TripId = thisItem.Trip.HasTripId ? thisItem.Trip.TripId : null;
         // Direction is null when it is absent, so it is not confused with direction 0.
         result.TripDirectionId = thisItem.Trip.HasDirectionId
             ? thisItem.Trip.DirectionId.ToSignedInt()
             : (int?)null;
 
-        result.TripRouteId = thisItem.Trip.RouteId;
-        result.TripStartTime = TimeOfDay.FromString(thisItem.Trip.StartTime).ToTimeOnly();
-        result.TripStartDate = thisItem.Trip.StartDate.ToNullableDateOnlyWithFormat("yyyyMMdd");
+        result.TripRouteId = thisItem.Trip.HasRouteId ? thisItem.Trip.RouteId : null;
+        result.TripStartTime = thisItem.Trip.HasStartTime ? TimeOfDay.FromString(thisItem.Trip.StartTime).ToTimeOnly() : null;
+        result.TripStartDate = thisItem.Trip.HasStartDate ? thisItem.Trip.StartDate.ToNullableDateOnlyWithFormat("yyyyMMdd") : null;
         result.TripScheduleRelationship = thisItem.Trip.ScheduleRelationship.ToString();
 
         return result;

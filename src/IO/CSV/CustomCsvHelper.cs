@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
@@ -12,16 +13,16 @@ using Sylvan.Data.Csv;
 namespace Prireto.Integration.GTFS.IO.CSV;
 
 /// <summary>
-/// Builds and caches one compiled delegate per entity type that turns the current CSV row into a
-/// new entity, filling each property that carries FieldNameAttribute from its column.
+/// Builds and caches one compiled delegate per entity type and header that turns the current CSV
+/// row into a new entity, filling each property that carries FieldNameAttribute from its column.
 /// </summary>
 public static class CustomCsvHelper
 {
     /// <summary>
-    /// Holds one Func&lt;CsvDataReader, TEntity&gt; per entity type, stored as object because the
-    /// delegate type differs for each entity.
+    /// Holds one Func&lt;CsvDataReader, TEntity&gt; per entity type and header, stored as object
+    /// because the delegate type differs for each entity.
     /// </summary>
-    private static readonly ConcurrentDictionary<Type, object> Cache = new();
+    private static readonly ConcurrentDictionary<(Type, string), object> Cache = new();
     /// <summary>
     /// Selects Enum.TryParse&lt;TEnum&gt;(string, bool, out TEnum). Requiring a string first
     /// parameter excludes the span overloads, and Single throws when the class is first used if the
@@ -41,8 +42,10 @@ public static class CustomCsvHelper
 
     public static Func<CsvDataReader, TEntity> GetOrCreateParser<TEntity>(CsvDataReader csv) where TEntity : new()
     {
-        // The reader's header is read only when no parser is cached yet for this type.
-        if (Cache.TryGetValue(typeof(TEntity), out var cached))
+        // Column indexes depend on the header, so a file with another column order gets its own
+        // parser.
+        var key = (typeof(TEntity), string.Join("\n", Enumerable.Range(0, csv.FieldCount).Select(csv.GetName)));
+        if (Cache.TryGetValue(key, out var cached))
         {
             return (Func<CsvDataReader, TEntity>)cached;
         }
@@ -50,7 +53,7 @@ public static class CustomCsvHelper
         var bindings = BuildBindings<TEntity>(csv);
         var parser = CompileParser<TEntity>(bindings);
 
-        Cache[typeof(TEntity)] = parser;
+        Cache[key] = parser;
 
         return parser;
     }
@@ -213,9 +216,9 @@ public static class CustomCsvHelper
                 Expression.Constant(string.Empty));
         }
 
-        // int and double use TryParse(string, out), which follows the current culture's number
-        // format. An empty or unparseable cell yields 0, and a nullable target also gets 0 rather
-        // than null.
+        // int and double use TryParse(string, NumberStyles, IFormatProvider, out) with the invariant
+        // culture, as GTFS numbers use a dot for decimals. An empty or unparseable cell yields 0, and
+        // a nullable target also gets 0 rather than null.
         if (underlying == typeof(int))
         {
             return BuildTryParse<int>(
@@ -226,8 +229,11 @@ public static class CustomCsvHelper
                     new[]
                     {
                         typeof(string),
+                        typeof(NumberStyles),
+                        typeof(IFormatProvider),
                         typeof(int).MakeByRefType()
-                    })!);
+                    })!,
+                NumberStyles.Integer);
         }
 
         if (underlying == typeof(double))
@@ -240,8 +246,11 @@ public static class CustomCsvHelper
                     new[]
                     {
                         typeof(string),
+                        typeof(NumberStyles),
+                        typeof(IFormatProvider),
                         typeof(double).MakeByRefType()
-                    })!);
+                    })!,
+                NumberStyles.Float | NumberStyles.AllowThousands);
         }
 
         if (underlying == typeof(bool))
@@ -263,7 +272,8 @@ public static class CustomCsvHelper
     private static Expression BuildTryParse<T>(
         Expression stringExpr,
         Type targetType,
-        MethodInfo tryParseMethod)
+        MethodInfo tryParseMethod,
+        NumberStyles styles)
     {
         ParameterExpression temp =
             Expression.Variable(typeof(T), "val");
@@ -272,6 +282,8 @@ public static class CustomCsvHelper
             Expression.Call(
                 tryParseMethod,
                 stringExpr,
+                Expression.Constant(styles),
+                Expression.Constant(CultureInfo.InvariantCulture, typeof(IFormatProvider)),
                 temp);
 
         // The condition runs TryParse first, so the out argument has assigned val before it is
