@@ -12,25 +12,25 @@ public class GtfsStaticFiles(Dictionary<string, ZipArchiveEntry> entries)
     /// <summary>
     /// The caller's dictionary is kept as is, so later changes to it show through these properties.
     /// </summary>
-    private Dictionary<string, ZipArchiveEntry> dp = entries;
+    private Dictionary<string, ZipArchiveEntry> _entries = entries;
 
-    public ZipArchiveEntry? Agency => this.dp.GetValueOrDefault("agency");
+    public ZipArchiveEntry? Agency => this._entries.GetValueOrDefault("agency");
 
-    public ZipArchiveEntry? Routes => this.dp.GetValueOrDefault("routes");
+    public ZipArchiveEntry? Routes => this._entries.GetValueOrDefault("routes");
 
-    public ZipArchiveEntry? Trips => this.dp.GetValueOrDefault("trips");
+    public ZipArchiveEntry? Trips => this._entries.GetValueOrDefault("trips");
 
-    public ZipArchiveEntry? StopTimes => this.dp.GetValueOrDefault("stop_times");
+    public ZipArchiveEntry? StopTimes => this._entries.GetValueOrDefault("stop_times");
 
-    public ZipArchiveEntry? Stops => this.dp.GetValueOrDefault("stops");
+    public ZipArchiveEntry? Stops => this._entries.GetValueOrDefault("stops");
 
-    public ZipArchiveEntry? Shapes => this.dp.GetValueOrDefault("shapes");
+    public ZipArchiveEntry? Shapes => this._entries.GetValueOrDefault("shapes");
 
-    public ZipArchiveEntry? Calendar => this.dp.GetValueOrDefault("calendar");
+    public ZipArchiveEntry? Calendar => this._entries.GetValueOrDefault("calendar");
 
-    public ZipArchiveEntry? CalendarDates => this.dp.GetValueOrDefault("calendar_dates");
+    public ZipArchiveEntry? CalendarDates => this._entries.GetValueOrDefault("calendar_dates");
 
-    public ZipArchiveEntry? Transfers => this.dp.GetValueOrDefault("transfers");
+    public ZipArchiveEntry? Transfers => this._entries.GetValueOrDefault("transfers");
 
-    public ZipArchiveEntry? FeedInfo => this.dp.GetValueOrDefault("feed_info");
+    public ZipArchiveEntry? FeedInfo => this._entries.GetValueOrDefault("feed_info");
 }

@@ -301,11 +301,11 @@ namespace Prireto.Integration.GTFS.Filters
                 }
             }
 
-            foreach (var fareAtrribute in feed.FareAttributes)
+            foreach (var fareAttribute in feed.FareAttributes)
             {
-                if (fareAtrribute.FareId != null && fareIds.Contains(fareAtrribute.FareId))
+                if (fareAttribute.FareId != null && fareIds.Contains(fareAttribute.FareId))
                 {
-                    filteredFeed.FareAttributes.Add(fareAtrribute);
+                    filteredFeed.FareAttributes.Add(fareAttribute);
                 }
             }
 
