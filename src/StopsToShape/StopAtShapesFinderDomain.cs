@@ -15,7 +15,7 @@ public class StopAtShape
     public float StopOffset { get; set; }
 }
 
-public class StopAtShapesFinder()
+public class StopAtShapesFinder
 {
     public List<StopAtShape> Find(IGTFSFeed feed, string tripId)
     {

@@ -38,8 +38,7 @@ public static class AlertExtensions
         // Url -> Translations.FirstOrDefault().Text
         if (thisItem.Url?.Translation is not null)
         {
-            var urlList = thisItem.Url.Translation.ToList();
-            var textValue = urlList.FirstOrDefault()?.Text;
+            var textValue = thisItem.Url.Translation.FirstOrDefault()?.Text;
             if (!string.IsNullOrEmpty(textValue))
             {
                 result.Url = textValue;
@@ -49,8 +48,7 @@ public static class AlertExtensions
         // DescriptionText -> Translations.FirstOrDefault().Text
         if (thisItem.DescriptionText?.Translation is not null)
         {
-            var descList = thisItem.DescriptionText.Translation.ToList();
-            var textValue = descList.FirstOrDefault()?.Text;
+            var textValue = thisItem.DescriptionText.Translation.FirstOrDefault()?.Text;
             if (!string.IsNullOrEmpty(textValue))
             {
                 result.DescriptionText = textValue;
@@ -60,8 +58,7 @@ public static class AlertExtensions
         // HeaderText -> Translations.FirstOrDefault().Text
         if (thisItem.HeaderText?.Translation is not null)
         {
-            var headerList = thisItem.HeaderText.Translation.ToList();
-            var textValue = headerList.FirstOrDefault()?.Text;
+            var textValue = thisItem.HeaderText.Translation.FirstOrDefault()?.Text;
             if (!string.IsNullOrEmpty(textValue))
             {
                 result.HeaderText = textValue;
@@ -69,10 +66,9 @@ public static class AlertExtensions
         }
 
         // InformedEntities
-        var entities = thisItem.InformedEntity.ToList();
         // Each selector gets a back reference to this alert, so the alert's Id must be set before
         // this step.
-        result.InformedEntities = entities
+        result.InformedEntities = thisItem.InformedEntity
             .Select(entity => entity.ToMTEntitySelector(result))
             .ToList();
 

@@ -35,7 +35,7 @@ public static class EntitySelectorExtensions
         // Direction is null when it is absent, so it is not confused with direction 0.
         result.TripDirectionId = thisItem.Trip.HasDirectionId
             ? thisItem.Trip.DirectionId.ToSignedInt()
-            : (int?)null;
+            : null;
 
         result.TripRouteId = thisItem.Trip.HasRouteId ? thisItem.Trip.RouteId : null;
         result.TripStartTime = thisItem.Trip.HasStartTime ? TimeOfDay.FromString(thisItem.Trip.StartTime).ToTimeOnly() : null;
